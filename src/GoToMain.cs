@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no behaviour of its own.
+/// </summary>
+public class GoToMain : MonoBehaviour
+{
+    
+	void Awake ()
+	{
+	}
+}
