@@ -37,7 +37,7 @@ public class InputManager : MonoBehaviour
     void Awake()
     {
         // If IsSingleton reports an instance already exists, this one is not registered.
-        if (Utility.IsSingleton<InputManager>(m_instance, gameObject))
+        if (!Utility.IsSingleton<InputManager>(m_instance, gameObject))
         {
             return;
         }

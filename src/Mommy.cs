@@ -50,11 +50,9 @@ public class Mommy : MonoBehaviour
 
     void OnTriggerStay(Collider col)
 	{
-		// Any other trigger staying on the same frame sets this back to false, so the flag can
-		// flicker while triggers overlap.
-		m_isInChamber = col.gameObject.tag == "Chamber";
-		if (m_isInChamber)
+		if (col.gameObject.tag == "Chamber")
 		{
+			m_isInChamber = true;
 			m_chamberStats = col.gameObject.GetComponent<Chamber>().m_player;
 		}
     }

@@ -119,9 +119,7 @@ public class PlayerActions : MonoBehaviour
         if (col.gameObject.tag == "Normal" || col.gameObject.tag == "Casse")
         {
             Debug.Log("tu peux casser un objet");
-			// Without parentheses this reads as (action and not cooling down) or (running-destroy
-			// enabled, hands empty, running), so running can break objects even during cooldown.
-			if (controls.playerInput.isAction && !m_isCooldown || m_isRunDestroy && m_pouch.childCount == 0 && controls.playerInput.isRunning)
+			if ((controls.playerInput.isAction || m_isRunDestroy && m_pouch.childCount == 0 && controls.playerInput.isRunning) && !m_isCooldown)
             {
                 col.gameObject.tag = "Casse";
                 col.transform.parent = null;
