@@ -215,6 +215,8 @@ public static class Levels
 		t_actions.m_clipRange = new Vector2(4, 8);
 		t_actions.controls = t_keys;
 		t_actions.m_pouch = Make(name + "Pouch", t_child, 0, 1, 0).transform;
+		// The call marker and the sprite stand at the root: under the child the marker would move with
+		// it, and the mother's arrival test compares local positions.
 		t_actions.m_call = Make(name + "Call", null, x, 0, 0).transform;
 		t_actions.m_follow = follow;
 

@@ -237,6 +237,7 @@ public class JobTests : GameTest
 		Assert.DoesNotContain("theme", Sounds());
 		Tap("Retry");
 		Assert.Equal("bye", Application.loadedLevelName);
+		Assert.Contains("theme", Sounds());
 	}
 
 	[Fact]
