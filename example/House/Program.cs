@@ -84,10 +84,15 @@ public static class Program
 		Text t_text = target.GetComponent<Text>();
 		Image t_image = target.GetComponent<Image>();
 		Transform t_parent = target.transform.parent;
+		KeyControls t_keys = target.GetComponent<KeyControls>();
+		InputManager t_manager = target.GetComponent<InputManager>();
+		PlayerInput t_input = t_keys != null ? t_keys.playerInput : t_manager != null ? t_manager.m_playerInput : null;
 		return target.name + " position=" + target.transform.position + " active=" + target.activeInHierarchy + " tag=" + target.tag
 			+ " parent=" + (t_parent == null ? "none" : t_parent.name)
 			+ (t_animator == null ? "" : " on=" + string.Join(",", t_animator.on))
 			+ (t_text == null ? "" : " text=" + t_text.text)
-			+ (t_image == null || t_image.sprite == null ? "" : " sprite=" + t_image.sprite.name);
+			+ (t_image == null || t_image.sprite == null ? "" : " sprite=" + t_image.sprite.name)
+			+ (t_input == null ? "" : string.Format(" input=x:{0},y:{1},running:{2},action:{3},grab:{4},drop:{5},call:{6}",
+				t_input.xAxis, t_input.yAxis, t_input.isRunning, t_input.isAction, t_input.isGrab, t_input.isDrop, t_input.isCall));
 	}
 }
