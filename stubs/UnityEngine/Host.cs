@@ -28,18 +28,18 @@ namespace UnityEngine
 			public bool m_isEnding;
 		}
 
-		internal static List<GameObject> s_objects = new List<GameObject>();
-		static List<Routine> s_routines = new List<Routine>();
-		static List<Contact> s_contacts = new List<Contact>();
-		static Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
-		static Action<int> s_builder;
+		internal static List<GameObject> m_objects = new List<GameObject>();
+		static List<Routine> m_routines = new List<Routine>();
+		static List<Contact> m_contacts = new List<Contact>();
+		static Dictionary<string, MethodInfo> m_methods = new Dictionary<string, MethodInfo>();
+		static Action<int> m_builder;
 
 		/// <summary>
 		/// The objects of the scene, in the order they were made.
 		/// </summary>
 		public static IList<GameObject> objects
 		{
-			get { return s_objects.AsReadOnly(); }
+			get { return m_objects.AsReadOnly(); }
 		}
 
 		/// <summary>
@@ -47,16 +47,16 @@ namespace UnityEngine
 		/// </summary>
 		public static void Start(string[] levels, Action<int> builder)
 		{
-			s_objects.Clear();
-			s_routines.Clear();
-			s_contacts.Clear();
-			Time.s_time = 0;
+			m_objects.Clear();
+			m_routines.Clear();
+			m_contacts.Clear();
+			Time.m_time = 0;
 			Input.Reset();
 			Resources.Reset();
-			Random.s_random = new System.Random(0);
-			Application.s_levels = levels;
-			Application.s_pending = -1;
-			s_builder = builder;
+			Random.m_random = new System.Random(0);
+			Application.m_levels = levels;
+			Application.m_pending = -1;
+			m_builder = builder;
 			Load(0);
 		}
 
@@ -65,7 +65,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Enter(GameObject a, GameObject b)
 		{
-			s_contacts.Add(new Contact { m_a = a, m_b = b });
+			m_contacts.Add(new Contact { m_a = a, m_b = b });
 		}
 
 		/// <summary>
@@ -73,7 +73,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Exit(GameObject a, GameObject b)
 		{
-			foreach (Contact t_contact in s_contacts)
+			foreach (Contact t_contact in m_contacts)
 			{
 				if (t_contact.m_a == a && t_contact.m_b == b || t_contact.m_a == b && t_contact.m_b == a)
 					t_contact.m_isEnding = true;
@@ -82,8 +82,8 @@ namespace UnityEngine
 
 		public static void Frame(float deltaTime)
 		{
-			Time.s_time += deltaTime;
-			Time.s_deltaTime = deltaTime;
+			Time.m_time += deltaTime;
+			Time.m_deltaTime = deltaTime;
 			foreach (Component t_component in Components())
 			{
 				if (!t_component.m_isAwake && !t_component.m_destroyed)
@@ -109,11 +109,11 @@ namespace UnityEngine
 					Call(t_behaviour, "Update", null);
 			}
 			Advance();
-			Input.s_down.Clear();
-			if (Application.s_pending >= 0)
+			Input.m_down.Clear();
+			if (Application.m_pending >= 0)
 			{
-				int t_level = Application.s_pending;
-				Application.s_pending = -1;
+				int t_level = Application.m_pending;
+				Application.m_pending = -1;
 				Load(t_level);
 				foreach (Component t_component in Components())
 					Call(t_component, "OnLevelWasLoaded", t_level);
@@ -122,19 +122,19 @@ namespace UnityEngine
 
 		static Component[] Components()
 		{
-			return s_objects.Where(o => o.activeInHierarchy).SelectMany(o => o.m_components).ToArray();
+			return m_objects.Where(o => o.activeInHierarchy).SelectMany(o => o.m_components).ToArray();
 		}
 
 		static void Load(int level)
 		{
-			foreach (GameObject t_object in s_objects.ToArray())
+			foreach (GameObject t_object in m_objects.ToArray())
 			{
 				if (t_object.transform.parent == null && !t_object.m_keep)
 					Object.Destroy(t_object);
 			}
 			Application.loadedLevel = level;
-			Application.loadedLevelName = Application.s_levels[level];
-			s_builder(level);
+			Application.loadedLevelName = Application.m_levels[level];
+			m_builder(level);
 		}
 
 		/// <summary>
@@ -145,11 +145,11 @@ namespace UnityEngine
 		{
 			string t_key = target.GetType().FullName + "." + methodName;
 			MethodInfo t_method;
-			if (!s_methods.TryGetValue(t_key, out t_method))
+			if (!m_methods.TryGetValue(t_key, out t_method))
 			{
 				for (Type t_type = target.GetType(); t_method == null && t_type != null; t_type = t_type.BaseType)
 					t_method = t_type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == methodName);
-				s_methods[t_key] = t_method;
+				m_methods[t_key] = t_method;
 			}
 			if (t_method == null || target is not Behaviour)
 				return null;
@@ -170,11 +170,11 @@ namespace UnityEngine
 		/// </summary>
 		static void Touch()
 		{
-			foreach (Contact t_contact in s_contacts.ToArray())
+			foreach (Contact t_contact in m_contacts.ToArray())
 			{
 				if (!t_contact.m_a.activeInHierarchy || !t_contact.m_b.activeInHierarchy)
 				{
-					s_contacts.Remove(t_contact);
+					m_contacts.Remove(t_contact);
 					continue;
 				}
 				Collider t_a = t_contact.m_a.GetComponent<Collider>();
@@ -185,7 +185,7 @@ namespace UnityEngine
 				t_contact.m_b.SendMessage(t_message, t_isTrigger ? t_a : new Collision());
 				t_contact.m_isStaying = true;
 				if (t_contact.m_isEnding)
-					s_contacts.Remove(t_contact);
+					m_contacts.Remove(t_contact);
 			}
 		}
 
@@ -195,13 +195,13 @@ namespace UnityEngine
 		internal static void Run(MonoBehaviour owner, IEnumerator routine, string name)
 		{
 			Routine t_routine = new Routine { m_owner = owner, m_name = name, m_routine = routine };
-			s_routines.Add(t_routine);
+			m_routines.Add(t_routine);
 			Step(t_routine);
 		}
 
 		internal static void Stop(MonoBehaviour owner, string name)
 		{
-			foreach (Routine t_routine in s_routines)
+			foreach (Routine t_routine in m_routines)
 			{
 				if (t_routine.m_owner == owner && t_routine.m_name == name)
 					t_routine.m_isDone = true;
@@ -222,7 +222,7 @@ namespace UnityEngine
 			if (routine.m_isDone)
 				return;
 			WaitForSeconds t_wait = routine.m_routine.Current as WaitForSeconds;
-			routine.m_wakeTime = Time.s_time + (t_wait == null ? 0 : t_wait.m_seconds);
+			routine.m_wakeTime = Time.m_time + (t_wait == null ? 0 : t_wait.m_seconds);
 		}
 
 		/// <summary>
@@ -231,14 +231,14 @@ namespace UnityEngine
 		/// </summary>
 		static void Advance()
 		{
-			foreach (Routine t_routine in s_routines.ToArray())
+			foreach (Routine t_routine in m_routines.ToArray())
 			{
 				if (t_routine.m_owner == null)
 					t_routine.m_isDone = true;
-				if (!t_routine.m_isDone && t_routine.m_owner.gameObject.activeInHierarchy && Time.s_time + 1e-6 >= t_routine.m_wakeTime)
+				if (!t_routine.m_isDone && t_routine.m_owner.gameObject.activeInHierarchy && Time.m_time + 1e-6 >= t_routine.m_wakeTime)
 					Step(t_routine);
 			}
-			s_routines.RemoveAll(r => r.m_isDone);
+			m_routines.RemoveAll(r => r.m_isDone);
 		}
 	}
 }

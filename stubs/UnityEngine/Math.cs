@@ -125,24 +125,24 @@ namespace UnityEngine
 	/// </summary>
 	public static class Random
 	{
-		internal static System.Random s_random = new System.Random(0);
+		internal static System.Random m_random = new System.Random(0);
 
 		/// <summary>
 		/// The upper bound is left out.
 		/// </summary>
 		public static int Range(int min, int max)
 		{
-			return max <= min ? min : s_random.Next(min, max);
+			return max <= min ? min : m_random.Next(min, max);
 		}
 
 		public static float Range(float min, float max)
 		{
-			return min + (max - min) * (float)s_random.NextDouble();
+			return min + (max - min) * (float)m_random.NextDouble();
 		}
 
 		public static float value
 		{
-			get { return (float)s_random.NextDouble(); }
+			get { return (float)m_random.NextDouble(); }
 		}
 	}
 

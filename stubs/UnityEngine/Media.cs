@@ -97,13 +97,13 @@ namespace UnityEngine
 
 		public bool isPlaying
 		{
-			get { return m_isPlaying && clip != null && (loop || Time.s_time < m_end); }
+			get { return m_isPlaying && clip != null && (loop || Time.m_time < m_end); }
 		}
 
 		public void PlayDelayed(float delay)
 		{
 			m_isPlaying = true;
-			m_end = Time.s_time + delay + (clip == null ? 0 : clip.length - time);
+			m_end = Time.m_time + delay + (clip == null ? 0 : clip.length - time);
 		}
 
 		public void Stop()

@@ -72,7 +72,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			m_transform = AddComponent<Transform>();
-			Host.s_objects.Add(this);
+			Host.m_objects.Add(this);
 		}
 
 		public Transform transform
@@ -126,7 +126,7 @@ namespace UnityEngine
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			foreach (GameObject t_object in Host.s_objects)
+			foreach (GameObject t_object in Host.m_objects)
 			{
 				if (t_object.tag == tag && t_object.activeInHierarchy)
 					return t_object;
@@ -152,7 +152,7 @@ namespace UnityEngine
 			m_destroyed = true;
 			foreach (Component t_component in m_components)
 				t_component.m_destroyed = true;
-			Host.s_objects.Remove(this);
+			Host.m_objects.Remove(this);
 		}
 
 		internal GameObject Copy(Transform parent)

@@ -8,17 +8,17 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double s_time;
-		internal static float s_deltaTime;
+		internal static double m_time;
+		internal static float m_deltaTime;
 
 		public static float time
 		{
-			get { return (float)s_time; }
+			get { return (float)m_time; }
 		}
 
 		public static float deltaTime
 		{
-			get { return s_deltaTime; }
+			get { return m_deltaTime; }
 		}
 	}
 
@@ -48,56 +48,56 @@ namespace UnityEngine
 	/// </summary>
 	public static class Input
 	{
-		static Dictionary<string, float> s_axes = new Dictionary<string, float>();
-		static HashSet<string> s_held = new HashSet<string>();
-		internal static HashSet<string> s_down = new HashSet<string>();
+		static Dictionary<string, float> m_axes = new Dictionary<string, float>();
+		static HashSet<string> m_held = new HashSet<string>();
+		internal static HashSet<string> m_down = new HashSet<string>();
 
 		public static float GetAxis(string axisName)
 		{
 			float t_value;
-			s_axes.TryGetValue(axisName, out t_value);
+			m_axes.TryGetValue(axisName, out t_value);
 			return t_value;
 		}
 
 		public static bool GetButton(string buttonName)
 		{
-			return s_held.Contains(buttonName);
+			return m_held.Contains(buttonName);
 		}
 
 		public static bool GetButtonDown(string buttonName)
 		{
-			return s_down.Contains(buttonName);
+			return m_down.Contains(buttonName);
 		}
 
 		public static bool GetKeyDown(KeyCode key)
 		{
-			return s_down.Contains(key.ToString());
+			return m_down.Contains(key.ToString());
 		}
 
 		// host side
 		public static void SetAxis(string axisName, float value)
 		{
-			s_axes[axisName] = value;
+			m_axes[axisName] = value;
 		}
 
 		// host side: a button or a key, by its name
 		public static void Press(string name)
 		{
-			if (s_held.Add(name))
-				s_down.Add(name);
+			if (m_held.Add(name))
+				m_down.Add(name);
 		}
 
 		// host side
 		public static void Release(string name)
 		{
-			s_held.Remove(name);
+			m_held.Remove(name);
 		}
 
 		internal static void Reset()
 		{
-			s_axes.Clear();
-			s_held.Clear();
-			s_down.Clear();
+			m_axes.Clear();
+			m_held.Clear();
+			m_down.Clear();
 		}
 	}
 
@@ -106,8 +106,8 @@ namespace UnityEngine
 	/// </summary>
 	public static class Application
 	{
-		internal static string[] s_levels = new string[0];
-		internal static int s_pending = -1;
+		internal static string[] m_levels = new string[0];
+		internal static int m_pending = -1;
 
 		public static int loadedLevel { get; internal set; }
 
@@ -115,19 +115,19 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			LoadLevel(Array.IndexOf(s_levels, name));
+			LoadLevel(Array.IndexOf(m_levels, name));
 		}
 
 		public static void LoadLevel(int index)
 		{
-			if (index >= 0 && index < s_levels.Length)
-				s_pending = index;
+			if (index >= 0 && index < m_levels.Length)
+				m_pending = index;
 		}
 	}
 
 	public static class Resources
 	{
-		static Dictionary<string, Object> s_assets = new Dictionary<string, Object>();
+		static Dictionary<string, Object> m_assets = new Dictionary<string, Object>();
 
 		/// <summary>
 		/// The asset registered under that path as that type: a GameObject, one of its components, or
@@ -136,7 +136,7 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Object t_asset;
-			if (!s_assets.TryGetValue(path, out t_asset))
+			if (!m_assets.TryGetValue(path, out t_asset))
 				return null;
 			GameObject t_gameObject = t_asset as GameObject;
 			if (t_gameObject != null && typeof(Component).IsAssignableFrom(systemTypeInstance))
@@ -147,28 +147,28 @@ namespace UnityEngine
 		// host side: a GameObject (without children) becomes an asset and leaves the scene
 		public static void Add(string path, Object asset)
 		{
-			s_assets[path] = asset;
-			Host.s_objects.Remove(asset as GameObject);
+			m_assets[path] = asset;
+			Host.m_objects.Remove(asset as GameObject);
 		}
 
 		internal static void Reset()
 		{
-			s_assets.Clear();
+			m_assets.Clear();
 		}
 	}
 
 	public struct LayerMask
 	{
-		static List<string> s_layers = new List<string> { "Default" };
+		static List<string> m_layers = new List<string> { "Default" };
 
 		/// <summary>
 		/// A stable index for each layer name.
 		/// </summary>
 		public static int NameToLayer(string layerName)
 		{
-			if (!s_layers.Contains(layerName))
-				s_layers.Add(layerName);
-			return s_layers.IndexOf(layerName);
+			if (!m_layers.Contains(layerName))
+				m_layers.Add(layerName);
+			return m_layers.IndexOf(layerName);
 		}
 	}
 
@@ -179,7 +179,7 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Linecast(Vector3 start, Vector3 end, int layerMask)
 		{
-			foreach (GameObject t_object in Host.s_objects)
+			foreach (GameObject t_object in Host.m_objects)
 			{
 				Collider t_collider = t_object.GetComponent<Collider>();
 				if (t_collider != null && t_object.activeInHierarchy && (layerMask & 1 << t_object.layer) != 0 && t_collider.Crosses(start, end))
