@@ -37,9 +37,9 @@ public class AgentFollow : MonoBehaviour
 
 		if (m_isCheckingRoom)
 		{
-			// Exact float equality on x and z, ignoring height; the room counts as reached only if
-			// the agent lands precisely on the target's position.
-			if (transform.localPosition == new Vector3(m_target.localPosition.x ,transform.localPosition.y, m_target.localPosition.z))
+			// Reached once the agent stands within its stopping distance of the target on x and z,
+			// ignoring height, in world space whatever the target's parent.
+			if (Vector3.Distance(transform.position, new Vector3(m_target.position.x ,transform.position.y, m_target.position.z)) <= m_agent.stoppingDistance)
 			{
 				m_isCheckingRoom = false;
 				m_target = null;

@@ -131,7 +131,7 @@ public class PlayerActions : MonoBehaviour
 
 
             // Grab and break can both run in the same frame when both inputs are true.
-            if (controls.playerInput.isGrab && !m_isCooldown)
+            if (controls.playerInput.isGrab && m_pouch.childCount == 0 && !m_isCooldown)
             {
                 col.gameObject.GetComponent<ObjectStatus>().PickTarget(m_pouch);
                 m_isCooldown = true;

@@ -28,7 +28,9 @@ public class PlayerControl : BaseObject
         //animation
         if (playeractions.m_pouch.childCount != 1)
         {
-
+            m_anim.SetBool("CarryBack", false);
+            m_anim.SetBool("CarryRight", false);
+            m_anim.SetBool("CarryLeft", false);
 
             //walk back
             if (keycontrol.m_playerInput.yAxis > 0 && keycontrol.m_playerInput.yAxis < 0.8)

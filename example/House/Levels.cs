@@ -101,6 +101,7 @@ public static class Levels
 		GameObject t_mommy = Make("Mommy", null, 0, 0, 0);
 		NavMeshAgent t_agent = t_mommy.AddComponent<NavMeshAgent>();
 		t_agent.speed = 3;
+		t_agent.stoppingDistance = .5f;
 		Animator t_body = t_mommy.AddComponent<Animator>();
 		eMusic[] t_calls = { eMusic.MAMA_CALL_1, eMusic.MAMA_CALL_2 };
 		eMusic[] t_cries = { eMusic.MAMA_BREAK_1, eMusic.MAMA_BREAK_2, eMusic.MAMA_BREAK_3, eMusic.MAMA_BREAK_4, eMusic.MAMA_BREAK_5 };
@@ -215,8 +216,7 @@ public static class Levels
 		t_actions.m_clipRange = new Vector2(4, 8);
 		t_actions.controls = t_keys;
 		t_actions.m_pouch = Make(name + "Pouch", t_child, 0, 1, 0).transform;
-		// The call marker and the sprite stand at the root: under the child the marker would move with
-		// it, and the mother's arrival test compares local positions.
+		// The call marker and the sprite stand at the root: under the child the marker would move with it.
 		t_actions.m_call = Make(name + "Call", null, x, 0, 0).transform;
 		t_actions.m_follow = follow;
 

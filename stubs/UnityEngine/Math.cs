@@ -70,6 +70,11 @@ namespace UnityEngine
 			return (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z);
 		}
 
+		public static float Distance(Vector3 a, Vector3 b)
+		{
+			return Magnitude(a - b);
+		}
+
 		/// <summary>
 		/// t is clamped to [0, 1].
 		/// </summary>

@@ -44,11 +44,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Every frame moves its object straight toward the destination at its speed, landing exactly on it.
+	/// Every frame moves its object straight toward the destination at its speed, until it stands
+	/// within stoppingDistance of it.
 	/// </summary>
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed;
+		public float stoppingDistance;
 		Vector3 m_destination;
 		bool m_hasDestination;
 
@@ -60,7 +62,7 @@ namespace UnityEngine
 
 		void Update()
 		{
-			if (m_hasDestination)
+			if (m_hasDestination && Vector3.Distance(transform.position, m_destination) > stoppingDistance)
 				transform.position = Vector3.MoveTowards(transform.position, m_destination, speed * Time.deltaTime);
 		}
 	}

@@ -93,6 +93,16 @@ public class JobTests : GameTest
 		Run(1);
 		Tap("Grab2");
 		Assert.Equal("Floor", Find("Vase2").transform.parent.name);
+
+		// held on past the cooldown with another object in reach, the grab takes no second one
+		Run(1);
+		Host.Enter(Find("Octave"), Find("Vase2"));
+		Input.Press("Grab2");
+		Run(.2f);
+		Host.Exit(Find("Octave"), Find("Vase2"));
+		Host.Enter(Find("Octave"), Find("Vase3"));
+		Run(1.2f);
+		Assert.Equal(1, Find("OctavePouch").transform.childCount);
 	}
 
 	[Fact]
@@ -137,9 +147,9 @@ public class JobTests : GameTest
 	public void Patrol_VisitsEveryRoomOnceBeforeAnyRepeats()
 	{
 		AgentFollow t_follow = Get<AgentFollow>("Mommy");
-		Get<NavMeshAgent>("Mommy").speed = 1000;
+		Get<NavMeshAgent>("Mommy").speed = 12;
 		List<Transform> t_targets = new List<Transform>();
-		while (t_targets.Count < 4)
+		while (t_targets.Count < 4 && Time.time < 15)
 		{
 			if (t_targets.LastOrDefault() != t_follow.m_target)
 				t_targets.Add(t_follow.m_target);
