@@ -57,7 +57,7 @@ public class AgentFollow : MonoBehaviour
 		else
 		{
 			// With no target, a new room is picked on the same frame, so the agent is never idle.
-			DoSomething();
+			PickRandomRoom();
 		}
 	}
 
@@ -71,7 +71,7 @@ public class AgentFollow : MonoBehaviour
 
 
 
-	void DoSomething()
+	void PickRandomRoom()
 	{
 		// Refill when empty, so Random.Range never runs on an empty list.
 		if (m_remainingRooms.Count == 0)
