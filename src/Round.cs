@@ -55,14 +55,14 @@ public class Round : MonoBehaviour {
 				winner = m_players[i];
 		}
 
-		List<string> lesSluts = new List<string>();
-		lesSluts.Add("Gro Jacky");
-		lesSluts.Add("Mr. Octave");
-		lesSluts.Add("Susette");
+		List<string> playerNames = new List<string>();
+		playerNames.Add("Gro Jacky");
+		playerNames.Add("Mr. Octave");
+		playerNames.Add("Susette");
 		// The index of the winner's name in this list selects the sprite in m_textures, so both
 		// must keep the same order.
-		int indexS = lesSluts.IndexOf(winner.m_name);
-		m_drapes.sprite = m_textures[indexS];
+		int winnerIndex = playerNames.IndexOf(winner.m_name);
+		m_drapes.sprite = m_textures[winnerIndex];
 		m_winScreen.SetActive(true);
 	}
 
