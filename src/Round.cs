@@ -74,6 +74,6 @@ public class Round : MonoBehaviour {
 		}
 
 		// On arrête la musique en cours
-		SoundManager.instance.StopShit();
+		SoundManager.instance.StopBackgroundMusic();
 	}
 }

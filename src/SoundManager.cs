@@ -123,7 +123,7 @@ public class SoundManager : MonoBehaviour {
 	/// <summary>
 	/// Stops the current background music without destroying its object.
 	/// </summary>
-	public void StopShit() {
+	public void StopBackgroundMusic() {
 		if (m_currentBackgroundMusic != null)
 			m_currentBackgroundMusic.Stop();
 	}

@@ -56,13 +56,13 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void SoundManager_ANewBackgroundClipReplacesTheLastAndStopShitStopsIt()
+	public void SoundManager_ANewBackgroundClipReplacesTheLastAndStopBackgroundMusicStopsIt()
 	{
 		GameObject t_first = Host.objects.Single(o => o.audio != null && o.audio.clip.name == "theme");
 		SoundManager.instance.PlayClip(eMusic.THEME);
 		Assert.True(t_first == null);
 		Assert.Single(Sounds(), s => s == "theme");
-		SoundManager.instance.StopShit();
+		SoundManager.instance.StopBackgroundMusic();
 		Assert.Empty(Sounds());
 	}
 }
